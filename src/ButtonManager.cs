@@ -6,7 +6,7 @@ public class ButtonManager : MonoBehaviour
 
     public GameObject ShadowMaster;
     GameObject leftShadow;
-    GameObject rightShadown;
+    GameObject rightShadow;
 
 
     bool isPlay;
@@ -38,14 +38,14 @@ public class ButtonManager : MonoBehaviour
             // Each shadow glides toward half a unit beside ShadowMaster's x, with y and z held at
             // zero.
             leftShadow.transform.position = Vector3.MoveTowards(leftShadow.transform.position, new Vector3(ShadowMaster.transform.position.x - 0.5f,0), 0.009f);
-            rightShadown.transform.position = Vector3.MoveTowards(rightShadown.transform.position, new Vector3(ShadowMaster.transform.position.x + 0.5f, 0), 0.009f);
+            rightShadow.transform.position = Vector3.MoveTowards(rightShadow.transform.position, new Vector3(ShadowMaster.transform.position.x + 0.5f, 0), 0.009f);
         }
         else
         {
             // This runs every frame while the shadows are off, so Destroy is called again on
             // references already destroyed.
             Destroy(leftShadow);
-            Destroy(rightShadown);
+            Destroy(rightShadow);
         }
     }
 
@@ -143,7 +143,7 @@ public class ButtonManager : MonoBehaviour
             // The shadows are copies of ShadowMaster placed at the origin, and Update then moves
             // them into place.
             leftShadow = Instantiate(ShadowMaster, Vector3.zero, transform.rotation);
-            rightShadown = Instantiate(ShadowMaster, Vector3.zero, transform.rotation);
+            rightShadow = Instantiate(ShadowMaster, Vector3.zero, transform.rotation);
         }
     }
     public void OrangeJustice()
